@@ -1,15 +1,8 @@
-using AngleSharp;
-using AngleSharp.Dom;
-using Mapster;
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
-using Obsalin.Models.Shared;
 using Obsalin.SharedService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Serenity;
 using Sunny.UI;
-using SunnyUI.Common;
 using System;
 using System.Linq;
 using System.Timers;

@@ -7,8 +7,8 @@ namespace Obsalin
     public class TsikotUser
     {
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-        private TsikotUser _data;
-        public TsikotUser data
+        private TsikotUserData _data;
+        public TsikotUserData data
         {
             get
             {

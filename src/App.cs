@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public static class App
+    {
+        /// <summary>The forms to translate when the language changes; each form adds itself.</summary>
+        public static List<Form> TranslateForms { get; } = new List<Form>();
+
+        public static void Debug(string message, string source) =>
+            Console.WriteLine($"[{source}] {message}");
+    }
+}

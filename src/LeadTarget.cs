@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class LeadTarget
+    {
+        public string Url { get; set; }
+    }
+}
