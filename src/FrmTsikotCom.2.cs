@@ -55,6 +55,12 @@ namespace Obsalin
             DefaultSetting();
         }
 
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var setting = new FrmBizooRoSetting(Session))
+                setting.ShowDialog(this);
+        }
+
         private void TimerWaiting_Tick(object sender, EventArgs e)
         {
             WaitingCompleted();

@@ -58,6 +58,7 @@ namespace Obsalin
 
             PanelTop.Controls.AddRange(new Control[] { Category, LimitResults, SaveToList, BtnAddList, BtnRefreshList,
                 BtnOtherOptions, BtnActions, BtnProses, BtnContinue, BtnExportToExcel, Progres, Waiting });
+            BtnOtherOptions.Click += BtnOtherOptions_Click;
             BtnProses.Click += BtnProses_Click;
             timerSaveSetting.Tick += TimerSave_Tick;
             timerSaveToDb.Tick += TimerSave_Tick;

@@ -1,60 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using Newtonsoft.Json;
 using Obsalin;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class FrmTsikotComTests : IDisposable
+public class FrmTsikotComTests : WindowTest
 {
-    private readonly string home = Environment.CurrentDirectory;
-    private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-    private readonly TextWriter console = Console.Out;
-    protected readonly StringWriter Debug = new StringWriter();
-
-    public FrmTsikotComTests()
-    {
-        Directory.CreateDirectory(dir);
-        Environment.CurrentDirectory = dir;
-        Console.SetOut(Debug);
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-    }
-
-    public void Dispose()
-    {
-        Console.SetOut(console);
-        Environment.CurrentDirectory = home;
-        Directory.Delete(dir, true);
-    }
-
-    /// <summary>Runs the window's messages until done holds, for 20 seconds at most.</summary>
-    protected static void Pump(Func<bool> done)
-    {
-        var end = DateTime.Now.AddSeconds(20);
-        while (!done() && DateTime.Now < end)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.True(done());
-    }
-
-    protected AppSession NewSession(params string[] sellers)
-    {
-        var session = new AppSession("test", "Test", new AppSettings { IntervalDetailMin = 0, IntervalDetailMax = 0 });
-        for (var i = 0; i < sellers.Length; i++)
-        {
-            var file = Path.Combine(dir, i + ".json");
-            File.WriteAllText(file, sellers[i]);
-            session.Targets.Add(new LeadTarget { Url = new Uri(file).AbsoluteUri });
-        }
-        return session;
-    }
-
     private const string Juan = "{\"data\":{\"name\":\"Juan Cruz\",\"phone\":\"+63 917 123 4567\"}}";
     private const string Ana = "{\"data\":{\"name\":\"Ana Reyes\"}}";
 
@@ -62,7 +14,7 @@ public class FrmTsikotComTests : IDisposable
     public void ResumedSessionReadsEverySellerIntoALead()
     {
         var session = NewSession(Juan, Ana, "not json");
-        session.Targets.Add(new LeadTarget { Url = new Uri(Path.Combine(dir, "missing.json")).AbsoluteUri });
+        session.Targets.Add(new LeadTarget { Url = new Uri(Path.Combine(Dir, "missing.json")).AbsoluteUri });
         session.LastProcess = "StopScroll";
         session.Cfg.IsSaveOnlyHasPhone = true;
         using (var form = new FrmTsikotCom(session))
