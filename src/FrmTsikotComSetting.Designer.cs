@@ -25,8 +25,8 @@ namespace Obsalin
             PhoneFormat = Place(TabOptions, new UIComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, 130, 158, 220);
             PhoneFormat.Items.AddRange(new object[] { @"^(\+63[-\s]?9\d{2}[-\s]?\d{3}[-\s]?\d{4})$", @"^(0[-\s]?9\d{2}[-\s]?\d{3}[-\s]?\d{4})$" });
             LblFilterPhoneInitial = Place(TabOptions, new UILabel { Text = "Phone initials" }, 20, 190, 100);
-            FilterPhoneInitial = Place(TabOptions, new UITextBox(), 130, 188, 220);
-            FilterPhoneInitialInfo = Place(TabOptions, new UILabel { Height = 45 }, 130, 215, 330);
+            FilterPhoneInitial = Place(TabOptions, new UITextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Height = 40 }, 130, 188, 220);
+            FilterPhoneInitialInfo = Place(TabOptions, new UILabel { Height = 32 }, 130, 230, 330);
             LblInterval = Place(TabOptions, new UILabel(), 10, 265, 300);
             LblIntervalList = Place(TabOptions, new UILabel(), 20, 295, 100);
             IntervalListMin = Place(TabOptions, new UITextBox(), 130, 293, 50);

@@ -136,7 +136,7 @@ namespace Obsalin
             var output = "";
             string pattern;
             try {
-                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\n", "");
+                FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\r", "");
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {

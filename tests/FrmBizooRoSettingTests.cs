@@ -142,4 +142,19 @@ public class FrmBizooRoSettingTests : WindowTest
             Click(dialog, "btnCancel");
         });
     }
+
+    /// <summary>The other version of the dialog, which the program does not open, takes one initial a line.</summary>
+    [Fact]
+    public void OtherVersionKeepsOnePhoneInitialALine()
+    {
+        var session = NewSession();
+        session.Cfg.PhoneFormat = @"^(\+63[-\s]?9\d{2}[-\s]?\d{3}[-\s]?\d{4})$";
+        session.Cfg.FilterPhoneInitial = "917\n918";
+        using (var dialog = new FrmTsikotComSetting(session))
+        {
+            dialog.Show();
+            Assert.Equal("917\n918", session.Cfg.FilterPhoneInitial);
+            Assert.Equal(@"\+63917[-\s]?\s?|\+63918[-\s]?" + "\nPhone initials", Text(dialog, "FilterPhoneInitialInfo"));
+        }
+    }
 }
