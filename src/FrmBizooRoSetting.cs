@@ -118,6 +118,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"#{n}: {ex.Message}", nameof(btnOK_Click));
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

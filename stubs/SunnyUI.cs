@@ -12,10 +12,13 @@ namespace Sunny.UI
     public class UICheckBox : CheckBox { }
     public class UIComboBox : ComboBox { }
 
-    /// <summary>A dialog with OK and Cancel buttons at its foot; derived forms wire btnOK.</summary>
+    /// <summary>
+    /// A dialog with OK and Cancel buttons at its foot; derived forms wire btnOK. As on .NET, OK sets DialogResult
+    /// before their handlers and closes after them unless one set it back to None (Mono would close before them).
+    /// </summary>
     public class UIEditForm : Form
     {
-        protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK };
+        protected Button btnOK = new Button { Text = "OK" };
         protected Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 
         public UIEditForm()
@@ -27,6 +30,19 @@ namespace Sunny.UI
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = MaximizeBox = false;
             Font = new Font(FontFamily.GenericSansSerif, 9F);
+            btnOK.Click += (sender, e) => DialogResult = DialogResult.OK;
+        }
+
+        public new DialogResult DialogResult { get; set; }
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            btnOK.Click += (sender, args) =>
+            {
+                if (DialogResult != DialogResult.None)
+                    base.DialogResult = DialogResult;
+            };
+            base.OnLoad(e);
         }
     }
 

@@ -97,23 +97,40 @@ public class FrmBizooRoSettingTests : WindowTest
     }
 
     [Fact]
-    public void IntervalThatIsNotANumberIsReportedAndTheFieldsBeforeItKept()
+    public void IntervalThatIsNotANumberIsShownAndTheDialogStaysOpenUntilItIsMended()
     {
         var session = NewSession();
-        WithOptions(session, dialog =>
+        Form error = null;
+        using (var fix = new Timer { Interval = 50 })
         {
-            Type(dialog, "Username", "maria");
-            Type(dialog, "IntervalListMin", "11");
-            Type(dialog, "IntervalNextPageMin", "soon");
-            Type(dialog, "FilterUrls", "https://ads.example/*");
-            Click(dialog, "btnOK");
-        });
+            WithOptions(session, dialog =>
+            {
+                Type(dialog, "Username", "maria");
+                Type(dialog, "IntervalListMin", "11");
+                Type(dialog, "IntervalNextPageMin", "soon");
+                Type(dialog, "FilterUrls", "https://ads.example/*");
+                fix.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != dialog && f.Text == dialog.Text);
+                    box?.Close();
+                    error = error ?? box;
+                    if (box != null || error == null)
+                        return;
+                    fix.Stop();
+                    Type(dialog, "IntervalNextPageMin", "13");
+                    Click(dialog, "btnOK");
+                };
+                fix.Start();
+                Click(dialog, "btnOK");
+            });
+        }
 
+        Assert.NotNull(error);
         Assert.Contains("[btnOK_Click] #3:", Debug.ToString());
         Assert.Equal("maria", session.Cfg.Username);
         Assert.Equal(11, session.Cfg.IntervalListMin);
-        Assert.Equal(1, session.Cfg.IntervalNextPageMin);
-        Assert.Equal("", session.Cfg.FilterUrls);
+        Assert.Equal(13, session.Cfg.IntervalNextPageMin);
+        Assert.Equal("https://ads.example/*", session.Cfg.FilterUrls);
     }
 
     [Fact]
