@@ -100,7 +100,7 @@ namespace Obsalin
                 if (IntervalNextPageMax.Text == nameof(IntervalNextPageMax)) IntervalNextPageMax.Text = "60";
                 if (IntervalDetailMin.Text == nameof(IntervalDetailMin)) IntervalDetailMin.Text = "30";
                 if (IntervalDetailMax.Text == nameof(IntervalDetailMax)) IntervalDetailMax.Text = "60";
-                if (FilterUrls.Text.Right(1) == "; ")
+                if (FilterUrls.Text.Right(1) == ";")
                     FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
                 n = 3;
                 Session.Cfg.Username = Username.Text;
@@ -113,7 +113,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {
