@@ -47,7 +47,7 @@ namespace Obsalin
             LblFilterUrls = Place(TabFilters, new UILabel(), 10, 10, 440);
             FilterUrls = Place(TabFilters, new UITextBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, Height = 360 }, 10, 38, 440);
 
-            Load += FrmInstagramSetting_Load;
+            Load += FrmBizooRoSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

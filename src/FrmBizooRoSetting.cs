@@ -67,7 +67,7 @@ namespace Obsalin
                 SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmBizooRoSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
 
