@@ -1,7 +1,7 @@
 #pragma warning disable CS8618, CS0169
 namespace Obsalin;
 
-#nullable disable
+#nullable enable
 
 public class OlxShowroomAddress
 {

@@ -3,7 +3,7 @@
 
 namespace Obsalin;
 
-#nullable disable
+#nullable enable
 
 public class OlxUserData
 {
